@@ -1,0 +1,7 @@
+namespace Obsalin
+{
+    public class CarlistUser
+    {
+        public CarlistUser data { get; set; }
+    }
+}

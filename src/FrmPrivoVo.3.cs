@@ -1,0 +1,84 @@
+using Sunny.UI;
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+
+namespace Obsalin;
+
+public partial class FrmPrivoVo : FrmWithCallBack
+{
+    private async void BtnStart_Click(object sender, System.EventArgs e)
+    {
+        BtnProses.Enabled = false;
+        BtnActions.Enabled = false;
+        this.AddLog(BaseConfig.Current.ReadyToStart);
+        if (IsLastSessionNotCompleted)
+        {
+            IsLastSessionNotCompleted = false;
+            if (this.ShowAskDialog($"{ToolName}", $"{BaseConfig.Current.SessionNotCompleted.Replace("", ToolName)}".Trim()))
+            {
+                BtnContinue.Visible = true;
+                Log.Datas = Session.Logs;
+                Log.AdaPerubahan = true;
+                Result.Datas = Session.Results;
+                Result.AdaPerubahan = true;
+                FrmMenu.ShowMessage(3, Account.Username, Result.Datas.Count.ToString());
+                timerSaveSetting.Enabled = true;
+                await Browser.InitDriver("");
+                return;
+            }
+            else
+            {
+                BtnContinue.Visible = false;
+                Session.Page = 1;
+                Session.ScrollKe = 1;
+                Session.IsProcessing = false;
+                Session.IsStopScroll = false;
+                Session.Targets = new List<LeadTarget>();
+                Session.Logs = new List<Log>();
+                Session.Results = new List<Lead>();
+                Log.Datas = Session.Logs;
+                Log.AdaPerubahan = true;
+                Result.Datas = Session.Results;
+                Result.AdaPerubahan = true;
+                Session.LastUpdate = DateTime.UtcNow;
+                timerSaveSetting.Enabled = true;
+                await Browser.InitDriver("");
+            }
+        }
+    }
+    private async void BtnActions_Click(object sender, System.EventArgs e)
+    {
+        string urlToGo = Session.Cfg.FilterUrls;
+        var frm = new FrmPrivoVoSetting(Session);
+        frm.Render();
+        frm.ShowDialog();
+        if (frm.IsOK)
+        {
+            SaveSession(true);
+            var newUrl = Session.Cfg.FilterUrls;
+            if (urlToGo != newUrl)
+            {
+                Driver?.DisposeAsync();
+                Browser?.DisposeBrowser();
+                SetupBrowser();
+                await Browser.InitBrowser();
+            }
+        }
+        frm.Dispose();
+    }
+    private async void BtnReloadList_Click(object sender, System.EventArgs e)
+    {
+        await SetDataList(true);
+    }
+    void StartWaiting(int inSecond)
+    {
+        this.Invoke(() =>
+        {
+            Waiting.Visible = false;
+            TimerWaiting.Interval = inSecond * 1000;
+            TimerWaiting.Start();
+        });
+    }
+}
