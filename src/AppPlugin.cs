@@ -6,7 +6,7 @@ using System.Threading.Tasks;
 
 namespace Obsalin
 {
-	public class AppPlugin : IPlugin2
+	public partial class AppPlugin : IPlugin2
 	{
 		public readonly Account Account;
 		public readonly FrmPrivoVo FrmPlugin;

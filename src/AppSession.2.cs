@@ -1,61 +1,39 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Threading.Tasks;
+using Newtonsoft.Json;
 
 namespace Obsalin
 {
-    public class AppSession
+    public partial class AppSession
     {
-        public string Code { get; set; }
-        public string Name { get; set; }
-        public string LastProcess { get; set; } = "";
-        public string SearchKeyword { get; set; } = "";
-        public string Category { get; set; } = "";
-        public int TargetLimit { get; set; } = 10;
-        public bool IsDebug { get; set; } = false;
-        public bool IsLoadImage { get; set; } = false;
-        /// <summary>
-        /// Page and ScrollKe both start at 1, not 0.
-        /// </summary>
-        public int Page { get; set; } = 1;
-        public int ScrollKe { get; set; } = 1;
-        public bool IsProcessing { get; set; } = false;
-        public bool IsStopScroll { get; set; } = false;
-        public AppSettings Cfg { get; set; } = null;
-        public List<LeadTarget> Targets { get; set; } = null;
-        public List<Lead> Results { get; set; } = null;
-        public List<Log> Logs { get; set; } = null;
-        public List<string> ListIds { get; set; } = null;
-        public List<string> ListIdsStr { get; set; } = null;
-        public int JmlInsert { get; set; } = 0;
-        public int JmlUpdate { get; set; } = 0;
-        public int JmlIgnored { get; set; } = 0;
-        public DateTime LastUpdate { get; set; } = DateTime.UtcNow;
+        /// <summary>LastProcess of a run that has its targets and is visiting them.</summary>
+        public const string PROCESSOR = nameof(PROCESSOR);
 
-        public AppSession(string code, string name, AppSettings cfg)
+        public static string PathSessions => App.PathSessions;
+
+        public Account Account { get; set; }
+        public List<ComboBoxItem> LstComboItem { get; set; }
+        public int BrandId { get; set; }
+        public int ModelId { get; set; }
+        public IDictionary<string, object> FilterData { get; set; }
+        public DateTime LastOpenings { get; set; }
+        public int CountNewMessage { get; set; }
+        public ProsesType Proses { get; set; }
+        public string ProsesBar { get; set; }
+        public int ListId { get; set; }
+
+        public static string SessionFile(string code) => Path.Combine(PathSessions, code, "Session.json");
+
+        public string ToJson() => JsonConvert.SerializeObject(this, Formatting.Indented);
+
+        public Task SaveSession(string code)
         {
-            Code = code;
-            Name = name;
-            Cfg = cfg;
-            // All lists are created here, so a new session starts with empty collections instead
-            // of the null property defaults.
-            Targets = new List<LeadTarget>();
-            Results = new List<Lead>();
-            Logs = new List<Log>();
-            ListIds = new List<string>();
-            ListIdsStr = new List<string>();
-        }
-
-        /// <summary>
-        /// Keeps the caller's own list instances without copying them, so later changes the caller
-        /// makes show up in this session. Passing null leaves Results or Logs null. LastUpdate is
-        /// refreshed in UTC.
-        /// </summary>
-        public void SetData(List<Lead> results, List<Log> logs)
-        {
-            Results = results;
-            Logs = logs;
-
-            LastUpdate = DateTime.UtcNow;
+            string file = SessionFile(code);
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.WriteAllText(file, ToJson());
+            return Task.CompletedTask;
         }
     }
 

@@ -9,7 +9,7 @@ namespace Obsalin
 	using System.Collections.Generic;
 	using Z.ExtensionMethods;
 
-	public class AppSession
+	public partial class AppSession
 	{
 		public string Code { get; set; }
 		public string Name { get; set; }

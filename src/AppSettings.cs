@@ -2,7 +2,7 @@ using static Module1;
 
 namespace Obsalin
 {
-    public class AppSettings
+    public partial class AppSettings
     {
         public string PhoneFormat { get; set; } = SERT("", 1404629555); //Format số điện thoại
         public string FilterPhoneInitial { get; set; } = SERT("瞨", 473331609);

@@ -2,6 +2,6 @@ namespace Obsalin
 {
     public class CarlistUser
     {
-        public CarlistUser data { get; set; }
+        public CarlistUserData data { get; set; }
     }
 }

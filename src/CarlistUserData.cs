@@ -6,7 +6,7 @@ namespace Obsalin
         public bool anonymous { get; set; }
         public bool has_phone { get; set; }
         public int id { get; set; }
-        public CarlistUserImages[] images { get; set; }
+        public AutoguideCoBwUserImages[] images { get; set; }
         public bool is_banned { get; set; }
         public bool is_business { get; set; }
         public bool is_phone_visible { get; set; }
@@ -15,7 +15,7 @@ namespace Obsalin
         public string name { get; set; }
         public bool name_provided { get; set; }
         public string phone { get; set; }
-        public CarlistShowroomAddress showroom_address { get; set; }
+        public AutoguideCoBwShowroomAddress showroom_address { get; set; }
         public string verification_status { get; set; }
     }
 }

@@ -16,7 +16,7 @@ public partial class FrmPrivoVo : FrmWithCallBack
         if (IsLastSessionNotCompleted)
         {
             IsLastSessionNotCompleted = false;
-            if (this.ShowAskDialog($"{ToolName}", $"{BaseConfig.Current.SessionNotCompleted.Replace("", ToolName)}".Trim()))
+            if (this.ShowAskDialog($"{ToolName}", $"{BaseConfig.Current.SessionNotCompleted.Replace("{0}", ToolName)}".Trim()))
             {
                 BtnContinue.Visible = true;
                 Log.Datas = Session.Logs;
@@ -48,7 +48,7 @@ public partial class FrmPrivoVo : FrmWithCallBack
             }
         }
     }
-    private async void BtnActions_Click(object sender, System.EventArgs e)
+    private async void MnTest_Click(object sender, System.EventArgs e)
     {
         string urlToGo = Session.Cfg.FilterUrls;
         var frm = new FrmPrivoVoSetting(Session);
@@ -76,7 +76,7 @@ public partial class FrmPrivoVo : FrmWithCallBack
     {
         this.Invoke(() =>
         {
-            Waiting.Visible = false;
+            Waiting.Visible = true;
             TimerWaiting.Interval = inSecond * 1000;
             TimerWaiting.Start();
         });

@@ -2,7 +2,6 @@ using AngleSharp;
 using AngleSharp.Html.Dom;
 using AngleSharp.Html.Parser;
 using CarlistApp;
-using Mapster;
 using Newtonsoft.Json;
 using Serenity;
 using Serenity.Services;
@@ -21,6 +20,7 @@ using System.Windows.Forms.VisualStyles;
 using EventArg = System.EventArgs;
 using Term = Serenity.CarlistModels.Term;
 using Timer = System.Timers.Timer;
+using Z.ExtensionMethods;
 
 namespace Obsalin
 {
@@ -31,7 +31,7 @@ namespace Obsalin
         #region Variables
 
         public Account Account;
-        public object FrmMenu;
+        public dynamic FrmMenu;
         public int ToolId = 789;
         public string ToolCode = Module1.SERT("╵╗╄╚╟╅╂╻╏", 480322870);
         public string ToolName = nameof(Robotics.PrivoVo);
@@ -92,6 +92,12 @@ namespace Obsalin
         public FrmPrivoVo(Account account, object frmMenu)
         {
             InitializeComponent();
+            Account = account;
+            FrmMenu = frmMenu;
+            timerSaveToDb.SynchronizingObject = this;
+            timerSaveToDb.Elapsed += OnTimerSaveToDb;
+            timerSaveSetting.SynchronizingObject = this;
+            timerSaveSetting.Elapsed += (s, e) => SaveSession();
         }
 
         #endregion
@@ -114,6 +120,7 @@ namespace Obsalin
             base.Invoke(new Action(() =>
             {
                 SetDataList(1 == 1);
+                Session.Proses = ProsesType.Continue;
                 StartScrape();
             }));
         }
@@ -250,10 +257,6 @@ namespace Obsalin
                     }
                 }
             });
-        }
-
-        private void MnTest_Click(object sender, EventArgs e)
-        {
         }
 
         private async void Category_SelectedIndexChanged(object sender, EventArgs e)
@@ -406,6 +409,7 @@ namespace Obsalin
                 Browser.ResponseFiltered += OnResponseFiltered;
                 r = 3;
                 ((SplitContainer)this.MainContainer).Panel1.Controls.Add(Browser.WebView);
+                _Initialize();
             }
             catch (Exception ex)
             {
@@ -428,8 +432,13 @@ namespace Obsalin
                 var wait = stime - cd;
                 await Task.Delay(wait * 1000);
             }
-            if (0 > Session.CountNewMessage && Session.Proses != ProsesType.Continue)
+            if (0 >= Session.CountNewMessage && Session.Proses != ProsesType.Continue)
                 await ResetCarlistData(UrlUtama + $"/results?category={Session.Category}");
+            else
+            {
+                Session.Proses = ProsesType.New;
+                _ResumeSession();
+            }
             Log.Start();
             Result.Start();
             await Task.Delay(3000);
@@ -442,6 +451,7 @@ namespace Obsalin
             {
                 string t = "Start";
                 BtnProses.Text = t;
+                _BrowserStop();
             }));
         }
 
@@ -531,7 +541,9 @@ namespace Obsalin
             Action cbStart = () =>
             {
                 SetupBrowser();
+                Browser?.InitBrowser();
                 SetDataList();
+                if (IsLastSessionNotCompleted) BtnStart_Click(this, EventArgs.Empty);
                 if (Session.LastOpenings.AddMinutes(1) >= DateTime.Now)
                 {
                     Session.ProsesBar = BaseConfig<CT>.Current.ReadyMessage;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Microsoft.Web.WebView2.Core;
@@ -51,161 +52,63 @@ namespace Obsalin
         private Sunny.UI.UILabel LblPhoneFormat;
         private Sunny.UI.UILabel LblFilterPhoneInitial;
         private Sunny.UI.UIComboBox PhoneFormat;
-        public FrmPrivoVoSetting(AppSession session)
+        private void InitializeComponent()
         {
-            InitializeComponent();
-            Session = session;
-            TabOptions.BackColor = BackColor;
-            TabFilters.BackColor = BackColor;
-            App.TranslateForms.Add(this);
-            TranslateForm();
+            Tab1 = new UITabControl { Location = new Point(8, 8), Size = new Size(600, 400) };
+            TabOptions = new TabPage();
+            TabFilters = new TabPage();
+            Tab1.TabPages.AddRange(new[] { TabOptions, TabFilters });
+
+            LblLogin = Add(TabOptions, new UILabel(), 10, 10, 200);
+            LblUsername = Add(TabOptions, new UILabel(), 20, 40, 110);
+            Username = Add(TabOptions, new UITextBox(), 140, 38, 200);
+            LblPassword = Add(TabOptions, new UILabel(), 20, 70, 110);
+            Password = Add(TabOptions, new UITextBox { UseSystemPasswordChar = true }, 140, 68, 200);
+            LblOptions = Add(TabOptions, new UILabel(), 10, 105, 200);
+            IsSaveOnlyHasPhone = Add(TabOptions, new UICheckBox(), 20, 130, 400);
+            LblInterval = Add(TabOptions, new UILabel(), 10, 165, 200);
+            LblIntervalList = Add(TabOptions, new UILabel(), 20, 193, 110);
+            IntervalListMin = Add(TabOptions, new UITextBox(), 140, 190, 60);
+            uiLabel11 = Add(TabOptions, new UILabel { Text = "-" }, 205, 193, 15);
+            IntervalListMax = Add(TabOptions, new UITextBox(), 225, 190, 60);
+            LblSecond1 = Add(TabOptions, new UILabel(), 295, 193, 100);
+            LblIntervalNextPage = Add(TabOptions, new UILabel(), 20, 223, 110);
+            IntervalNextPageMin = Add(TabOptions, new UITextBox(), 140, 220, 60);
+            uiLabel7 = Add(TabOptions, new UILabel { Text = "-" }, 205, 223, 15);
+            IntervalNextPageMax = Add(TabOptions, new UITextBox(), 225, 220, 60);
+            LblSecond2 = Add(TabOptions, new UILabel(), 295, 223, 100);
+            LblIntervalDetail = Add(TabOptions, new UILabel(), 20, 253, 110);
+            IntervalDetailMin = Add(TabOptions, new UITextBox(), 140, 250, 60);
+            uiLabel1 = Add(TabOptions, new UILabel { Text = "-" }, 205, 253, 15);
+            IntervalDetailMax = Add(TabOptions, new UITextBox(), 225, 250, 60);
+            LblSecond3 = Add(TabOptions, new UILabel(), 295, 253, 100);
+            BtnReset = Add(TabOptions, new UISymbolButton(), 20, 295, 120);
+
+            LblPhoneFormat = Add(TabFilters, new UILabel { Text = "Phone format" }, 10, 13, 140);
+            PhoneFormat = Add(TabFilters, new UIComboBox(), 160, 10, 250);
+            PhoneFormat.Items.AddRange(new object[] { "2DIGIT 0 9DIGIT", "2DIGIT +62 9DIGIT" });
+            LblFilterPhoneInitial = Add(TabFilters, new UILabel { Text = "Phone prefixes" }, 10, 43, 140);
+            FilterPhoneInitial = Add(TabFilters, new UITextBox(), 160, 40, 250);
+            FilterPhoneInitialInfo = Add(TabFilters, new UILabel { Height = 80 }, 160, 70, 400);
+            LblFilterUrls = Add(TabFilters, new UILabel(), 10, 160, 400);
+            FilterUrls = Add(TabFilters, new UITextBox { Multiline = true, Height = 160, ScrollBars = ScrollBars.Vertical }, 10, 185, 570);
+
+            Load += FrmPrivoVoSetting_Load;
+            BtnReset.Click += BtnReset_Click;
+            IsSaveOnlyHasPhone.CheckedChanged += IsSaveOnlyHasPhone_CheckedChanged;
+            btnOK.Click += btnOK_Click;
+            FilterPhoneInitial.TextChanged += FilterPhoneInitial_TextChanged;
+            PhoneFormat.SelectedIndexChanged += PhoneFormat_SelectedIndexChanged;
+            ClientSize = new Size(616, 456);
+            Controls.Add(Tab1);
         }
 
-        public void SetCfg(AppSettings cfg)
+        private static T Add<T>(Control parent, T control, int x, int y, int width) where T : Control
         {
-            Username.Text = cfg.Username;
-            Password.Text = "";
-            FilterPhoneInitial.Text = cfg.FilterPhoneInitial;
-
-            PhoneFormat.SelectedIndex = PhoneFormat.FindStringExact(cfg.PhoneFormat);
-            if (String.IsNullOrEmpty(cfg.Password) == false)
-                Password.Text = Extensions.DecryptRSA(cfg.Password, "YOUR_RSA_KEY");
-            IsSaveOnlyHasPhone.Checked = cfg.IsSaveOnlyHasPhone;
-
-            IntervalListMin.Text = cfg.IntervalListMin.ToString();
-            IntervalListMax.Text = cfg.IntervalListMax.ToString();
-            IntervalNextPageMin.Text = cfg.IntervalNextPageMin.ToString();
-            IntervalNextPageMax.Text = cfg.IntervalNextPageMax.ToString();
-            IntervalDetailMin.Text = cfg.IntervalDetailMin.ToString();
-            IntervalDetailMax.Text = cfg.IntervalDetailMax.ToString();
-            FilterUrls.Text = cfg.FilterUrls;
-        }
-
-        public void TranslateForm()
-        {
-            var t = CT.Current;
-            Text = t.Options;
-            TabOptions.Text = t.Options;
-            TabFilters.Text = t.Filters;
-
-            LblLogin.Text = t.Login;
-            LblUsername.Text = t.Username;
-            LblPassword.Text = t.Password;
-
-            LblOptions.Text = t.Options;
-            IsSaveOnlyHasPhone.Text = t.IsSaveOnlyHasPhone;
-
-            LblInterval.Text = t.Interval;
-            LblIntervalList.Text = t.GetDetail;
-            LblIntervalNextPage.Text = t.NextPage;
-            LblIntervalDetail.Text = t.GetDetail;
-            LblSecond1.Text = t.Seconds;
-            LblSecond2.Text = t.Seconds;
-            LblSecond3.Text = t.Seconds;
-
-            LblFilterUrls.Text = t.FilterBlockedUrls;
-            BtnReset.Text = t.ResetDefault;
-        }
-
-        private void FrmInstagramSetting_Load(object sender, EventArgs e)
-        {
-            SetCfg(Session.Cfg);
-            SdhInit = true;
-            SetFilterPhoneInitial();
-        }
-
-        private void BtnReset_Click(object sender, EventArgs e)
-        {
-            var cfg = new AppSettings();
-            SetCfg(cfg);
-        }
-
-        private void IsSaveOnlyHasPhone_CheckedChanged(object sender, EventArgs e)
-        {
-            Session.Cfg.IsSaveOnlyHasPhone = IsSaveOnlyHasPhone.Checked;
-        }
-
-        private void btnOK_Click(object sender, EventArgs e)
-        {
-            int line = 0;
-            try
-            {
-                Session.Cfg.PhoneFormat = PhoneFormat.Text;
-                Session.Cfg.FilterPhoneInitial = FilterPhoneInitial.Text;
-
-                line = 2;if (IntervalListMin.Text == "") IntervalListMin.Text = "0";
-                if (IntervalListMax.Text == "") IntervalListMax.Text = "0";
-                if (IntervalNextPageMin.Text == "") IntervalNextPageMin.Text = "0";
-                if (IntervalNextPageMax.Text == "") IntervalNextPageMax.Text = "0";
-                if (IntervalDetailMin.Text == "") IntervalDetailMin.Text = "0";
-                if (IntervalDetailMax.Text == "") IntervalDetailMax.Text = "0";
-
-                if (StringHelper.Right(FilterUrls.Text, 1) == ",") FilterUrls.Text = StringHelper.Left(FilterUrls.Text, FilterUrls.Text.Length - 1);
-
-                line = 3;
-                Session.Cfg.Username = Username.Text;
-                Session.Cfg.Password = Extensions.EncryptRSA(Password.Text, "");
-
-                Session.Cfg.IsSaveOnlyHasPhone = IsSaveOnlyHasPhone.Checked;
-
-                Session.Cfg.IntervalListMin = Convert.ToInt32(IntervalListMin.Text);
-                Session.Cfg.IntervalListMax = Convert.ToInt32(IntervalListMax.Text);
-                Session.Cfg.IntervalNextPageMin = Convert.ToInt32(IntervalNextPageMin.Text);
-                Session.Cfg.IntervalNextPageMax = Convert.ToInt32(IntervalNextPageMax.Text);
-                Session.Cfg.IntervalDetailMin = Convert.ToInt32(IntervalDetailMin.Text);
-                Session.Cfg.IntervalDetailMax = Convert.ToInt32(IntervalDetailMax.Text);
-
-                Session.Cfg.FilterUrls = FilterUrls.Text;
-
-                Session.LastUpdate = DateTime.Now;
-            }
-            catch (Exception ex)
-            {
-                App.Debug(String.Format("Line: {0} /{1}", line, ex.Message), "btnOK_Click");
-            }
-        }
-
-        private void FilterPhoneInitial_TextChanged(object sender, EventArgs e)
-        {
-            if (SdhInit) SetFilterPhoneInitial();
-        }
-
-        private void PhoneFormat_SelectedIndexChanged(object sender, EventArgs e)
-        {
-            Session.Cfg.PhoneFormat = PhoneFormat.Text;
-            if (SdhInit) SetFilterPhoneInitial();
-        }
-
-        public void SetFilterPhoneInitial()
-        {
-            string filterhtml = "";
-            try
-            {
-                FilterPhoneInitial.Text = FilterPhoneInitial.Text.Replace("đ", "");
-                Session.Cfg.FilterPhoneInitial = FilterPhoneInitial.Text;
-
-                if (!string.IsNullOrEmpty(PhoneFormat.Text) && !string.IsNullOrEmpty(FilterPhoneInitial.Text))
-                {
-                    string format = PhoneFormat.Text;
-                    var x = StringHelper.GetBetween(format, @"⑫", @"⑩");
-                    if (string.IsNullOrEmpty(FilterPhoneInitial.Text) == false)
-                    {
-                        var o = FilterPhoneInitial.Text.Split(',');
-                        var s = new List<string>();
-                        foreach (string i in o)
-                        {
-                            s.Add(x + i + "曼曼");
-                        }
-                        filterhtml = string.Join("褨褤", s);
-                    }
-                }
-            }
-            catch (Exception e)
-            {
-                App.Debug(@"Xung đột khi SetFilterPhoneInitial: " + e.Message, "\n" + filterhtml);
-            }
-
-            FilterPhoneInitialInfo.Text = filterhtml + " " + CT.Current.PhoneInitial;
+            control.Location = new Point(x, y);
+            control.Width = width;
+            parent.Controls.Add(control);
+            return control;
         }
 
         protected override void Dispose(bool disposing)

@@ -10,45 +10,6 @@ namespace Obsalin
 {
     public partial class FrmPrivoVoSetting : UIEditForm
     {
-        AppSession Session = null;
-        bool SdhInit = false;
-
-        private System.ComponentModel.IContainer components = null;
-        private UITabControl Tab1;
-        private TabPage TabOptions;
-        private TabPage TabFilters;
-        private UITextBox FilterUrls;
-        private UILabel LblFilterUrls;
-        private UILabel LblSecond1;
-        private UITextBox IntervalListMin;
-        private UILabel LblIntervalList;
-        private UILabel uiLabel11;
-        private UITextBox IntervalListMax;
-        private UILabel uiLabel7;
-        private UITextBox IntervalNextPageMax;
-        private UILabel LblSecond2;
-        private UITextBox IntervalNextPageMin;
-        private UILabel LblIntervalNextPage;
-        private UILabel uiLabel1;
-        private UITextBox IntervalDetailMax;
-        private UILabel LblSecond3;
-        private UITextBox IntervalDetailMin;
-        private UILabel LblIntervalDetail;
-        private UISymbolButton BtnReset;
-        private UITextBox Password;
-        private UILabel LblPassword;
-        private UITextBox Username;
-        private UILabel LblUsername;
-        private UILabel LblLogin;
-        private UILabel LblInterval;
-        private UILabel LblOptions;
-        private UICheckBox IsSaveOnlyHasPhone;
-        private UILabel FilterPhoneInitialInfo;
-        private UITextBox FilterPhoneInitial;
-        private UILabel LblPhoneFormat;
-        private UILabel LblFilterPhoneInitial;
-        private UIComboBox PhoneFormat;
-
         public FrmPrivoVoSetting(AppSession session)
         {
             InitializeComponent();
@@ -211,15 +172,6 @@ namespace Obsalin
             }
 
             FilterPhoneInitialInfo.Text = filterPhoneInitial + "\r\n" + CT.Current.PhoneInitial;
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
         }
     }
 }

@@ -1,8 +1,9 @@
 using System;
+using System.IO;
 using System.Reflection;
 using System.Text;
 
-internal class Module1
+internal partial class Module1
 {
 	public static string XorDecode(string text, int key)
 	{
@@ -27,5 +28,16 @@ internal class Module1
 			result = stringBuilder.ToString();
 		}
 		return result;
+	}
+
+	/// <summary>The file's text, or "" when it is missing.</summary>
+	public static string OpenFile(string file)
+	{
+		return File.Exists(file) ? File.ReadAllText(file) : "";
+	}
+
+	public static string FullPath(string folder, string file)
+	{
+		return Path.GetFullPath(Path.Combine(folder, file));
 	}
 }

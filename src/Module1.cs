@@ -6,7 +6,7 @@ using System;
 using System.Linq;
 using System.Text;
 using System.Runtime;
-internal class Module1
+internal partial class Module1
 {
 	public static string SERT(string text, int key)
 	{
