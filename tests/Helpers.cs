@@ -159,8 +159,15 @@ namespace Obsalin.Tests
 
         public AppSession Session => Get<AppSession>("Session");
 
-        public T Get<T>(string name) =>
-            (T)typeof(FrmPrivoVo).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(Form);
+        public T Get<T>(string name) => Field<T>(Form, name);
+
+        public static T Field<T>(object owner, string name)
+        {
+            for (var type = owner.GetType(); type != null; type = type.BaseType)
+                if (type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public) is FieldInfo field)
+                    return (T)field.GetValue(owner);
+            throw new MissingFieldException(name);
+        }
 
         public object Call(string name, params object[] args) =>
             typeof(FrmPrivoVo).GetMethods(BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public)
