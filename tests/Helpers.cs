@@ -88,23 +88,27 @@ namespace Obsalin.Tests
         {
             while (true)
             {
-                TcpClient accepted;
-                try { accepted = listener.AcceptTcpClient(); }
+                TcpClient client;
+                try { client = listener.AcceptTcpClient(); }
                 catch (SocketException) { return; }
-                using var client = accepted;
-                var stream = client.GetStream();
-                var reader = new StreamReader(stream);
-                string line = reader.ReadLine();
-                if (line == null) continue;
-                string path = line.Split(' ')[1].Split('?')[0];
-                while (!string.IsNullOrEmpty(reader.ReadLine())) { }
-                Asked.Enqueue(path);
-                bool found = Pages.TryGetValue(path, out var page);
-                byte[] body = Encoding.UTF8.GetBytes(page ?? "not found");
-                byte[] head = Encoding.ASCII.GetBytes($"HTTP/1.1 {(found ? "200 OK" : "404 Not Found")}\r\nContent-Type: text/html\r\nContent-Length: {body.Length}\r\nConnection: close\r\n\r\n");
-                stream.Write(head, 0, head.Length);
-                stream.Write(body, 0, body.Length);
+                try { using (client) Answer(client.GetStream()); }
+                catch (IOException) { }
             }
+        }
+
+        private void Answer(NetworkStream stream)
+        {
+            var reader = new StreamReader(stream);
+            string line = reader.ReadLine();
+            if (line == null) return;
+            string path = line.Split(' ')[1].Split('?')[0];
+            while (!string.IsNullOrEmpty(reader.ReadLine())) { }
+            Asked.Enqueue(path);
+            bool found = Pages.TryGetValue(path, out var page);
+            byte[] body = Encoding.UTF8.GetBytes(page ?? "not found");
+            byte[] head = Encoding.ASCII.GetBytes($"HTTP/1.1 {(found ? "200 OK" : "404 Not Found")}\r\nContent-Type: text/html\r\nContent-Length: {body.Length}\r\nConnection: close\r\n\r\n");
+            stream.Write(head, 0, head.Length);
+            stream.Write(body, 0, body.Length);
         }
 
         /// <summary>A listing of the ads (two a page) and one page for each ad; a null phone is left out.</summary>
