@@ -30,6 +30,7 @@ namespace Obsalin
 		}
 		public void Stop()
 		{
+			FrmPlugin.Stop();
 			FrmPlugin.Close();
 		}
 		public void ResetCount()

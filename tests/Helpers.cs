@@ -158,10 +158,16 @@ namespace Obsalin.Tests
         {
             await Plugin.Start();
             Plugin.PluginForm().Show();
-            await Ui.Until(() => Get<object>("Browser") != null && Form.IsHandleCreated);
+            await Ui.Until(() => Get<object>("Browser") != null && Form.IsHandleCreated && Get<ComboBox>("Category").Items.Count > 0);
         }
 
         public AppSession Session => Get<AppSession>("Session");
+
+        public void NoWaits()
+        {
+            var cfg = Session.Cfg;
+            cfg.IntervalListMin = cfg.IntervalListMax = cfg.IntervalNextPageMin = cfg.IntervalNextPageMax = cfg.IntervalDetailMin = cfg.IntervalDetailMax = 0;
+        }
 
         public T Get<T>(string name) => Field<T>(Form, name);
 
@@ -181,7 +187,7 @@ namespace Obsalin.Tests
 
         public void Dispose()
         {
-            Plugin.Stop();
+            if (Session != null) Plugin.Stop();
             Plugin.PluginForm().Dispose();
         }
     }

@@ -93,8 +93,7 @@ namespace Obsalin.Tests
             using var site = Site.WithAds("+111", "+222", "+333");
             using var host = new Host(url: site.Url);
             await host.Start();
-            var cfg = host.Session.Cfg;
-            cfg.IntervalListMin = cfg.IntervalListMax = cfg.IntervalNextPageMin = cfg.IntervalNextPageMax = cfg.IntervalDetailMin = cfg.IntervalDetailMax = 0;
+            host.NoWaits();
             host.Click("BtnProses");
             await Ui.Until(() => host.Session.LastProcess == AppSession.PROCESSOR && !host.Session.IsProcessing, 60);
             Assert.Equal(new[] { "+111", "+222", "+333" }, host.Get<AxScrape>("Result").Datas.Select(l => l.Phone));
@@ -102,13 +101,18 @@ namespace Obsalin.Tests
             Assert.Contains(host.Get<AxLog>("Log").Datas, l => l.Message.Contains("+333"));
         }, 120);
 
+        private static async Task<TreeView> StartWithLists(Host host)
+        {
+            await host.Start();
+            await Ui.Until(() => host.Get<TreeView>("SaveToList").Nodes.Count > 0);
+            return host.Get<TreeView>("SaveToList");
+        }
+
         [Fact]
         public void Lists_AddNewList_DuplicateAddsNothing() => Ui.Run(async () =>
         {
             using var host = new Host();
-            await host.Start();
-            await Ui.Until(() => host.Get<TreeView>("SaveToList").Nodes.Count > 0);
-            var tree = host.Get<TreeView>("SaveToList");
+            var tree = await StartWithLists(host);
             for (int i = 0; i < 2; i++)
             {
                 tree.SelectedNode = tree.Nodes[0];
@@ -128,9 +132,7 @@ namespace Obsalin.Tests
         public void Save_StoresLeadsOnce_AndTellsTheMenu() => Ui.Run(async () =>
         {
             using var host = new Host();
-            await host.Start();
-            await Ui.Until(() => host.Get<TreeView>("SaveToList").Nodes.Count > 0);
-            var tree = host.Get<TreeView>("SaveToList");
+            var tree = await StartWithLists(host);
             tree.SelectedNode = tree.Nodes[0];
             host.Get<AxScrape>("Result").Datas.AddRange(new[] { new Lead { Id = "1", Phone = "+1" }, new Lead { Id = "2", Phone = "+2" } });
             host.Call("SaveToMyObsaLin");

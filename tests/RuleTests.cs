@@ -15,8 +15,7 @@ namespace Obsalin.Tests
         {
             var host = new Host(url: site.Url);
             await host.Start();
-            var cfg = host.Session.Cfg;
-            cfg.IntervalListMin = cfg.IntervalListMax = cfg.IntervalNextPageMin = cfg.IntervalNextPageMax = cfg.IntervalDetailMin = cfg.IntervalDetailMax = 0;
+            host.NoWaits();
             setUp(host);
             var run = (Task)host.Call("ResetCarlistData", site.Url + "/results");
             if (during != null) await during(host);
