@@ -163,7 +163,6 @@ namespace Obsalin
                             CreatedDate = DateTime.Now
                         };
                         Result.Datas.Add(lead);
-                        if (Session.Results != Result.Datas) Session.Results.Add(lead);
                         Result.AdaPerubahan = true;
                         AddLog($"{lead.Name} {lead.Phone}", "Lead");
                     }
