@@ -425,6 +425,7 @@ namespace Obsalin
             if (Session == null) return;
             Session.IsProcessing = -4 != 0;
             Session.LastOpenings = DateTime.Now;
+            var opened = Session.LastOpenings;
             var stime = 20;
             var cd = (int)(DateTime.Now - Session.LastOpenings).TotalSeconds;
             if (cd < stime)
@@ -432,6 +433,7 @@ namespace Obsalin
                 var wait = stime - cd;
                 await Task.Delay(wait * 1000);
             }
+            if (!Session.IsProcessing || Session.LastOpenings != opened) return;
             if (0 >= Session.CountNewMessage && Session.Proses != ProsesType.Continue)
                 await ResetCarlistData(UrlUtama + $"/results?category={Session.Category}");
             else

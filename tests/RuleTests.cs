@@ -73,7 +73,19 @@ namespace Obsalin.Tests
             Assert.Equal(CT.Current.Start, host.Get<Button>("BtnProses").Text);
             Assert.True(host.Get<Control>("Category").Enabled);
             Assert.Contains(host.Get<AxLog>("Log").Datas, l => l.Message == CT.Current.StopByUser);
-        });
+            // Presses in the start pause: stop, start again, stop; no run fetches the listing.
+            int listings = site.Asked.Count(p => p == "/results");
+            host.Click("BtnProses");
+            host.Click("BtnProses");
+            await Task.Delay(10000);
+            host.Click("BtnProses");
+            await Task.Delay(12000);
+            Assert.Equal(listings, site.Asked.Count(p => p == "/results"));
+            host.Click("BtnProses");
+            await Task.Delay(10000);
+            Assert.Equal(listings, site.Asked.Count(p => p == "/results"));
+            Assert.Equal(CT.Current.Start, host.Get<Button>("BtnProses").Text);
+        }, 90);
 
         private static Form Settings(AppSession session)
         {
