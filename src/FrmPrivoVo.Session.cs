@@ -162,7 +162,7 @@ namespace Obsalin
                             Url = target.Url,
                             CreatedDate = DateTime.Now
                         };
-                        Result.Datas.Add(lead);
+                        if (Result.Datas.All(l => l.Id != lead.Id)) Result.Datas.Add(lead);
                         Result.AdaPerubahan = true;
                         AddLog($"{lead.Name} {lead.Phone}", "Lead");
                     }

@@ -96,10 +96,13 @@ namespace Obsalin.Tests
             host.NoWaits();
             host.Click("BtnProses");
             await Ui.Until(() => host.Session.LastProcess == AppSession.PROCESSOR && !host.Session.IsProcessing, 60);
-            Assert.Equal(new[] { "+111", "+222", "+333" }, host.Get<AxScrape>("Result").Datas.Select(l => l.Phone));
             Assert.Equal("Town 0", host.Session.Results[0].Address);
             Assert.Contains(host.Get<AxLog>("Log").Datas, l => l.Message.Contains("+333"));
-        }, 120);
+            host.Click("BtnProses");
+            await Ui.Until(() => !host.Session.IsProcessing, 60);
+            Assert.Equal(2, site.Asked.Count(p => p == "/ad/2"));
+            Assert.Equal(new[] { "+111", "+222", "+333" }, host.Get<AxScrape>("Result").Datas.Select(l => l.Phone));
+        }, 150);
 
         private static async Task<TreeView> StartWithLists(Host host)
         {
