@@ -10,11 +10,11 @@ public partial class FrmPrivoVo : FrmWithCallBack
 {
     private async void BtnStart_Click(object sender, System.EventArgs e)
     {
-        BtnProses.Enabled = false;
-        BtnActions.Enabled = false;
         this.AddLog(BaseConfig.Current.ReadyToStart);
         if (IsLastSessionNotCompleted)
         {
+            BtnProses.Enabled = false;
+            BtnActions.Enabled = false;
             IsLastSessionNotCompleted = false;
             if (this.ShowAskDialog($"{ToolName}", $"{BaseConfig.Current.SessionNotCompleted.Replace("{0}", ToolName)}".Trim()))
             {
