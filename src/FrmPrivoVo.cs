@@ -231,7 +231,7 @@ namespace Obsalin
                 string str = Module1.OpenFile(file);
                 if (!string.IsNullOrEmpty(str))
                 {
-                    open(str);
+                    Invoke(() => open(str));
                 }
                 async void open(string patch)
                 {

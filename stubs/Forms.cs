@@ -124,12 +124,10 @@ namespace Obsalin
             Body.Controls.Add(stop);
         }
 
-        /// <summary>Shows the tab-separated text on the program's UI thread, whichever thread asks.</summary>
+        /// <summary>Shows the tab-separated text over the program's first window.</summary>
         public DialogResult ShowDialog(string content, bool canExport)
         {
             var main = Application.OpenForms.Cast<Form>().FirstOrDefault();
-            if (main != null && main.InvokeRequired)
-                return (DialogResult)main.Invoke(new Func<DialogResult>(() => ShowDialog(content, canExport)));
             Body.Controls[0].Text = $"Reserve: {string.Join(", ", ReserveList)}   Status: {string.Join(", ", StatusList)}";
             text.Text = content;
             ((Button)AcceptButton).Enabled = canExport;

@@ -169,6 +169,12 @@ namespace Obsalin.Tests
             string file = Directory.GetFiles(result.Session.PathSessionResults, "*.xlsx").Single();
             var rows = MiniExcelLibs.MiniExcel.Query<Lead>(file).ToList();
             Assert.Equal(new[] { "+1", "+2" }, rows.Select(r => r.Phone));
+            // The backup item shows its export dialog on the form's own thread.
+            bool onFormThread = false;
+            Ui.Answer<FormImportExport>(DialogResult.OK, f => onFormThread = !f.InvokeRequired);
+            host.Get<ToolStripMenuItem>("MnClearCache").PerformClick();
+            await Ui.Until(() => File.Exists(Path.Combine(result.Session.PathSessionResults, "Backup.xlsx")));
+            Assert.True(onFormThread);
         });
     }
 }
