@@ -251,6 +251,7 @@ namespace Obsalin
                                 Result.Session.PathSessionResults, "Backup.xlsx");
                             var t1 = Task.Run(async () =>
                                 await dx.ExportFileXlsx(folder));
+                            await t1;
                             AddLog($"文件已经导出到:{folder}", "Proses", -3 != 0);
                             if (dx.IsStop) Stop();
                         }
