@@ -69,6 +69,15 @@ namespace Obsalin
                 if (StringHelper.Right(FilterUrls.Text, 1) == "\n")
                     FilterUrls.Text = StringHelper.Left(FilterUrls.Text, FilterUrls.Text.Length - 1);
 
+                var notNumber = new[] { IntervalListMin, IntervalListMax, IntervalNextPageMin, IntervalNextPageMax, IntervalDetailMin, IntervalDetailMax }
+                    .FirstOrDefault(i => !int.TryParse(i.Text, out _));
+                if (notNumber != null)
+                {
+                    DialogResult = DialogResult.None;
+                    UIMessageTip.ShowWarning($"{LblInterval.Text}: {notNumber.Text}");
+                    return;
+                }
+
                 tab = 3;
                 Session.Cfg.Username = Username.Text;
                 Session.Cfg.Password = Password.Text.EncryptRSA("");

@@ -79,7 +79,11 @@ namespace Sunny.UI
 
     public static class UIMessageTip
     {
-        public static void ShowOk(string text)
+        public static void ShowOk(string text) => Show(text);
+
+        public static void ShowWarning(string text) => Show(text);
+
+        private static void Show(string text)
         {
             var tip = new Form { Text = text, Size = new Size(300, 80), StartPosition = FormStartPosition.CenterScreen, TopMost = true };
             tip.Controls.Add(new Label { Text = text, Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleCenter });

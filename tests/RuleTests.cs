@@ -108,6 +108,11 @@ namespace Obsalin.Tests
                 C<TextBox>(form, "IntervalListMin").Text = "3";
                 C<TextBox>(form, "FilterUrls").Text = "*/ads/*";
                 C<CheckBox>(form, "IsSaveOnlyHasPhone").Checked = true;
+                C<TextBox>(form, "IntervalListMax").Text = "x";
+                C<Button>(form, "btnOK").PerformClick();
+                Assert.Equal(DialogResult.None, form.DialogResult);
+                Assert.Equal("", session.Cfg.Username);
+                C<TextBox>(form, "IntervalListMax").Text = "5";
                 C<Button>(form, "btnOK").PerformClick();
             }
             Assert.NotEqual("secret", session.Cfg.Password);
