@@ -131,7 +131,7 @@ namespace Obsalin
             button.ShowLoading();
             try
             {
-                var form = new FrmList(1 == 1) { Category = Session.TargetLimit == 10 ? DS.Web : Category.Text };
+                using var form = new FrmList(1 == 1) { Category = Session.TargetLimit == 10 ? DS.Web : Category.Text };
                 if (form.ShowDialog(this) == DialogResult.OK)
                 {
                     if (form.TargetId is int id && id > 0)
@@ -160,7 +160,6 @@ namespace Obsalin
                         SelectItem(1, ((CompletedEntityFromTransaction<Term>)comp).Entity.TermId);
                     }
                 }
-                if (form != null) form.Dispose();
             }
             finally
             {
