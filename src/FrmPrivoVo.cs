@@ -208,7 +208,10 @@ namespace Obsalin
                     if (Directory.Exists(folder)) Directory.Delete(folder, (3 >> 2) == 0);
                     Application.Restart();
                 }
-                catch { }
+                catch (Exception ex)
+                {
+                    AddLog($"BtnOtherOptions: {ex.Message}", Module1.SERT("뇯뇘뇘뇅뇘", 903917994), -3 != 0);
+                }
             }
         }
 
@@ -489,7 +492,10 @@ namespace Obsalin
 
                 SaveSession(-4 != 0);
             }
-            catch { }
+            catch (Exception ex)
+            {
+                AddLog($"SaveToMyObsaLin: {ex.Message}", Module1.SERT("뇯뇘뇘뇅뇘", 903917994), -3 != 0);
+            }
         }
 
         /// <summary>
@@ -512,7 +518,10 @@ namespace Obsalin
                 await waitForSet();
                 await CarlistApp.Tools.PopulateTreeViewAsync(SaveToList, this.Session.Account.CompanyId, (short)BaseConfig<CT>.Current.TreeViewFlagsTermsWeb);
             }
-            catch { }
+            catch (Exception ex)
+            {
+                AddLog($"SetDataList: {ex.Message}", Module1.SERT("뇯뇘뇘뇅뇘", 903917994), -3 != 0);
+            }
             async Task waitForSet()
             {
                 if (Session.LstComboItem is List<ComboBoxItem> arr && arr != null && arr.Count > 0)
