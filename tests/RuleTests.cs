@@ -65,6 +65,7 @@ namespace Obsalin.Tests
             using var host = await Run(site, h => h.Session.Cfg.IntervalDetailMin = h.Session.Cfg.IntervalDetailMax = 1, async h =>
             {
                 await Ui.Until(() => h.Session.ListIds.Count == 1);
+                Assert.True(h.Get<Control>("Waiting").Visible);
                 h.Click("BtnProses");
                 Assert.False(h.Session.IsProcessing);
             });
