@@ -171,6 +171,7 @@ namespace Obsalin
                 _MyProgressValueSet();
                 await WaitInterval(Session.Cfg.IntervalDetailMin, Session.Cfg.IntervalDetailMax);
             }
+            SaveToMyObsaLin();
             _BrowserStop();
         }
 

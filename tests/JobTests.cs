@@ -98,6 +98,7 @@ namespace Obsalin.Tests
             await Ui.Until(() => host.Session.LastProcess == AppSession.PROCESSOR && !host.Session.IsProcessing, 60);
             Assert.Equal("Town 0", host.Session.Results[0].Address);
             Assert.Contains(host.Get<AxLog>("Log").Datas, l => l.Message.Contains("+333"));
+            Assert.Equal(3, App.Ctx.Set<Lead>().Count());
             host.Click("BtnProses");
             await Ui.Until(() => !host.Session.IsProcessing, 60);
             Assert.Equal(2, site.Asked.Count(p => p == "/ad/2"));
