@@ -36,9 +36,4 @@ namespace Obsalin
             return Task.CompletedTask;
         }
     }
-
-    public class AutoguideCoBwUser
-    {
-        public AutoguideCoBwUserData data { get; set; }
-    }
 }

@@ -1,0 +1,7 @@
+namespace Obsalin
+{
+    public class AutoguideCoBwUser
+    {
+        public AutoguideCoBwUserData data { get; set; }
+    }
+}
