@@ -7,7 +7,6 @@ namespace Obsalin
 {
 	using System;
 	using System.Collections.Generic;
-	using Z.ExtensionMethods;
 
 	public partial class AppSession
 	{

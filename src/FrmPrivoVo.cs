@@ -20,7 +20,6 @@ using System.Windows.Forms.VisualStyles;
 using EventArg = System.EventArgs;
 using Term = Serenity.CarlistModels.Term;
 using Timer = System.Timers.Timer;
-using Z.ExtensionMethods;
 
 namespace Obsalin
 {
@@ -111,7 +110,7 @@ namespace Obsalin
             else
             {
                 StopScrape();
-                AddLog(BaseConfig<CT>.Current.StopByUser, Module1.SERT("安宮宦宯", 927095744), -3 != 0);
+                AddLog(BaseConfig<CT>.Current.StopByUser, Module1.SERT("安宮宦宯", 927095744), true);
             }
         }
 
@@ -119,7 +118,7 @@ namespace Obsalin
         {
             base.Invoke(new Action(() =>
             {
-                SetDataList(1 == 1);
+                SetDataList(true);
                 Session.Proses = ProsesType.Continue;
                 StartScrape();
             }));
@@ -131,7 +130,7 @@ namespace Obsalin
             button.ShowLoading();
             try
             {
-                using var form = new FrmList(1 == 1) { Category = Session.TargetLimit == 10 ? DS.Web : Category.Text };
+                using var form = new FrmList(true) { Category = Session.TargetLimit == 10 ? DS.Web : Category.Text };
                 if (form.ShowDialog(this) == DialogResult.OK)
                 {
                     if (form.TargetId is int id && id > 0)
@@ -164,7 +163,7 @@ namespace Obsalin
             finally
             {
                 await Task.Delay(500);
-                button.SetLoading(-4 != 0);
+                button.SetLoading(true);
             }
         }
 
@@ -179,7 +178,7 @@ namespace Obsalin
             }
             finally
             {
-                button.SetLoading(-4 != 0);
+                button.SetLoading(true);
             }
         }
 
@@ -195,22 +194,22 @@ namespace Obsalin
 
         private async void BtnOtherOptions_Click(object sender, System.EventArgs e)
         {
-            SaveSession(0 != 0);
+            SaveSession(false);
             var body = !Session.IsProcessing ? "Proses: 开始导出你的数据" :
                 "Proses: 你的数据可能已经导出, 请检查文件夹 [文件] >> Documents >> Obsalin.Data >> Cockpit";
-            var form = new FormReboot(0 == 0, this.ToolCode, body, "欢迎使用 " + Utils.GetEnumDescription(DS.PrivoVo));
+            var form = new FormReboot(true, this.ToolCode, body, "欢迎使用 " + Utils.GetEnumDescription(DS.PrivoVo));
             form.StartPosition = FormStartPosition.CenterParent;
             if (form.ShowDialog(this) == DialogResult.OK)
             {
                 try
                 {
                     var folder = AppSession.PathSessions + $"\\{this.ToolCode}";
-                    if (Directory.Exists(folder)) Directory.Delete(folder, (3 >> 2) == 0);
+                    if (Directory.Exists(folder)) Directory.Delete(folder, true);
                     Application.Restart();
                 }
                 catch (Exception ex)
                 {
-                    AddLog($"BtnOtherOptions: {ex.Message}", Module1.SERT("뇯뇘뇘뇅뇘", 903917994), -3 != 0);
+                    AddLog($"BtnOtherOptions: {ex.Message}", Module1.SERT("뇯뇘뇘뇅뇘", 903917994), true);
                 }
             }
         }
@@ -221,8 +220,7 @@ namespace Obsalin
 
         private async void MnClearCache_Click(object sender, EventArgs e)
         {
-            Sunny.UI.UIMessageBoxButton r = UIMessageBoxButton.RetryCancel;
-            if (!Session.IsProcessing || 1.In(1, 5)) r = UIMessageBoxButton.AbortRetryIgnore;
+            Sunny.UI.UIMessageBoxButton r = UIMessageBoxButton.AbortRetryIgnore;
             await Task.Run(async () =>
             {
                 string file = FileSystem.Combine(
@@ -248,13 +246,13 @@ namespace Obsalin
                         bool val = r == UIMessageBoxButton.RetryCancel || r == UIMessageBoxButton.AbortRetryIgnore;
                         if (dx.ShowDialog(patch, val) == DialogResult.OK)
                         {
-                            AddLog("开始导出你的Data", "Proses", -3 != 0);
+                            AddLog("开始导出你的Data", "Proses", true);
                             string folder = Module1.FullPath(
                                 Result.Session.PathSessionResults, "Backup.xlsx");
                             var t1 = Task.Run(async () =>
                                 await dx.ExportFileXlsx(folder));
                             await t1;
-                            AddLog($"文件已经导出到:{folder}", "Proses", -3 != 0);
+                            AddLog($"文件已经导出到:{folder}", "Proses", true);
                             if (dx.IsStop) Stop();
                         }
                     }
@@ -280,7 +278,7 @@ namespace Obsalin
         private void LimitResults_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode != Keys.Enter) return;
-            e.Handled = -4 != 0;
+            e.Handled = true;
             BtnProses_Click(this, e);
         }
 
@@ -337,9 +335,9 @@ namespace Obsalin
 
         private async void OnBrowserReady()
         {
-            if (Browser != null && Browser.Cfg != null) Browser.Cfg.DeleteFolderBeforeStart = -4 != 0;
+            if (Browser != null && Browser.Cfg != null) Browser.Cfg.DeleteFolderBeforeStart = true;
             if (Browser != null && Browser.Driver is not null)
-                await Browser.Driver.NetworkManager.SetCacheDisabledAsync(1 == 1);
+                await Browser.Driver.NetworkManager.SetCacheDisabledAsync(true);
             if (!Session.IsProcessing && Browser != null && Browser.WebView.Source != null && Browser.WebView.CoreWebView2 != null)
                 Browser.WebView.Source = new Uri(Browser.WebView.CoreWebView2.BrowserProcessId != 0 ? "about:blank" : "");
         }
@@ -394,7 +392,7 @@ namespace Obsalin
                 string openingUrl = UrlUtama + Module1.SERT("胊", 1096515813) + cat;
                 ObsalinBrowserConfig cfg = new ObsalinBrowserConfig
                 {
-                    IsDefaultImageDetection = -3 != 0,
+                    IsDefaultImageDetection = true,
                     SessionFolder = sessionPath,
                     OpeningUrl = openingUrl,
                     AutoInitBrowser = false,
@@ -416,7 +414,7 @@ namespace Obsalin
             }
             catch (Exception ex)
             {
-                AddLog($"Edge[{r}] Ralat: {ex.Message}", Module1.SERT("뇯뇘뇘뇅뇘", 903917994), -3 != 0);
+                AddLog($"Edge[{r}] Ralat: {ex.Message}", Module1.SERT("뇯뇘뇘뇅뇘", 903917994), true);
             }
         }
 
@@ -426,7 +424,7 @@ namespace Obsalin
         private async void StartScrape()
         {
             if (Session == null) return;
-            Session.IsProcessing = -4 != 0;
+            Session.IsProcessing = true;
             Session.LastOpenings = DateTime.Now;
             var opened = Session.LastOpenings;
             var stime = 20;
@@ -490,11 +488,11 @@ namespace Obsalin
                     UpdateCounter();
                 }
 
-                SaveSession(-4 != 0);
+                SaveSession(true);
             }
             catch (Exception ex)
             {
-                AddLog($"SaveToMyObsaLin: {ex.Message}", Module1.SERT("뇯뇘뇘뇅뇘", 903917994), -3 != 0);
+                AddLog($"SaveToMyObsaLin: {ex.Message}", Module1.SERT("뇯뇘뇘뇅뇘", 903917994), true);
             }
         }
 
@@ -520,7 +518,7 @@ namespace Obsalin
             }
             catch (Exception ex)
             {
-                AddLog($"SetDataList: {ex.Message}", Module1.SERT("뇯뇘뇘뇅뇘", 903917994), -3 != 0);
+                AddLog($"SetDataList: {ex.Message}", Module1.SERT("뇯뇘뇘뇅뇘", 903917994), true);
             }
             async Task waitForSet()
             {
@@ -542,7 +540,7 @@ namespace Obsalin
                         });
                     Session.LstComboItem = arr;
 
-                    Category.SetDataSource(Session.LstComboItem, 0, "", "", -4 != 0);
+                    Category.SetDataSource(Session.LstComboItem, 0, "", "", true);
                 }
             }
         }
@@ -566,7 +564,7 @@ namespace Obsalin
 
         public void Stop()
         {
-            Session.IsProcessing = 0 != 0;
+            Session.IsProcessing = false;
             Log?.Stop();
             Result?.Stop();
             Driver?.DisposeAsync();

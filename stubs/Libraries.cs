@@ -1,19 +1,11 @@
-// Stand-ins for small outside libraries that are not served here: Z.ExtensionMethods, the
-// WebView2.DevTools.Dom driver (it needs the WebView2 runtime, so it is never created here), the
-// host's CarlistApp tools and its Obsalin.Shared helpers.
+// Stand-ins for small outside libraries that are not served here: the WebView2.DevTools.Dom driver
+// (it needs the WebView2 runtime, so it is never created here), the host's CarlistApp tools and its
+// Obsalin.Shared helpers.
 using System;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Serenity.CarlistModels;
-
-namespace Z.ExtensionMethods
-{
-    public static class ObjectExtensions
-    {
-        public static bool In<T>(this T value, params T[] values) => values.Contains(value);
-    }
-}
 
 namespace WebView2.DevTools.Dom
 {
