@@ -10,7 +10,7 @@ namespace Obsalin
             try
             {
                 line = 1;
-                Session.Category = ((Control)Category).Text;
+                Session.Category = Category.Text;
                 line = 2;
                 string catid = GetCategoryId(Session.Category);
                 line = 3;
@@ -20,7 +20,7 @@ namespace Obsalin
                 {
 
                     Browser.WebView.Stop();
-                    bool result = await Browser.NavigateAndWaitAsync(url, 30000);
+                    await Browser.NavigateAndWaitAsync(url, 30000);
                 }
             }
             catch (Exception ex)

@@ -34,8 +34,6 @@ namespace Obsalin
 					await Browser.WebView.CoreWebView2.CallDevToolsProtocolMethodAsync(@"Storage.clearDataForOrigin", @"{""origin"": ""*"",""storageTypes"": ""all""}");
 					UIMessageTip.ShowOk(BaseConfig<CT>.Current.Successfully);
 					await Browser.NavigateToAsync(Browser.WebView.Source.ToString());
-					profile = null;
-					cookieManager = null;
 				}
 			}
 			catch (Exception exception)

@@ -17,7 +17,6 @@ using System.Threading.Tasks;
 using System.Timers;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
-using EventArg = System.EventArgs;
 using Term = Serenity.CarlistModels.Term;
 using Timer = System.Timers.Timer;
 
@@ -189,7 +188,7 @@ namespace Obsalin
 
         private void BtnActions_Click(object sender, EventArgs e)
         {
-            ((Control)BtnActions).ShowContextMenuStrip(MnActions, 0, ((Control)BtnActions).Height);
+            BtnActions.ShowContextMenuStrip(MnActions, 0, BtnActions.Height);
         }
 
         private async void BtnOtherOptions_Click(object sender, System.EventArgs e)
@@ -249,9 +248,8 @@ namespace Obsalin
                             AddLog("开始导出你的Data", "Proses", true);
                             string folder = Module1.FullPath(
                                 Result.Session.PathSessionResults, "Backup.xlsx");
-                            var t1 = Task.Run(async () =>
+                            await Task.Run(async () =>
                                 await dx.ExportFileXlsx(folder));
-                            await t1;
                             AddLog($"文件已经导出到:{folder}", "Proses", true);
                             if (dx.IsStop) Stop();
                         }
@@ -325,8 +323,7 @@ namespace Obsalin
             {
                 base.Invoke(new Action(() =>
                 {
-                    string t = "Start";
-                    BtnProses.Text = t;
+                    BtnProses.Text = "Start";
                     Session.ProsesBar = BaseConfig<CT>.textLoadingImage;
                 }));
             }
@@ -360,7 +357,7 @@ namespace Obsalin
 
         #region Timer Event
 
-        private void OnTimerSaveToDb(object source, EventArg e)
+        private void OnTimerSaveToDb(object source, EventArgs e)
         {
             try
             {
@@ -409,7 +406,7 @@ namespace Obsalin
                 Browser.DriverInitiated += new Action(OnDriverInitiated);
                 Browser.ResponseFiltered += OnResponseFiltered;
                 r = 3;
-                ((SplitContainer)this.MainContainer).Panel1.Controls.Add(Browser.WebView);
+                this.MainContainer.Panel1.Controls.Add(Browser.WebView);
                 _Initialize();
             }
             catch (Exception ex)
@@ -452,8 +449,7 @@ namespace Obsalin
         {
             base.Invoke(new Action(() =>
             {
-                string t = "Start";
-                BtnProses.Text = t;
+                BtnProses.Text = "Start";
                 _BrowserStop();
             }));
         }
@@ -483,7 +479,7 @@ namespace Obsalin
 
                 if (lstAdd != null && lstAdd.Count > 0)
                 {
-                    CountNewMessage += (lstAdd != null ? lstAdd.Count : 0);
+                    CountNewMessage += lstAdd.Count;
                     LstStr.Clear();
                     UpdateCounter();
                 }
@@ -522,7 +518,7 @@ namespace Obsalin
             }
             async Task waitForSet()
             {
-                if (Session.LstComboItem is List<ComboBoxItem> arr && arr != null && arr.Count > 0)
+                if (Session.LstComboItem is List<ComboBoxItem> arr && arr.Count > 0)
                 {
                     Category.SetDataSource(arr,
                         Session.TargetLimit == (int)RecordLimit._RL10 ? (int)ComboboxValueItem.Category :

@@ -177,7 +177,7 @@ namespace Obsalin
             }
             catch (Exception ex)
             {
-                App.Debug("" + ex.Message, "SetFilterPhoneInitial");
+                App.Debug(ex.Message, "SetFilterPhoneInitial");
             }
 
             FilterPhoneInitialInfo.Text = filterPhoneInitial + "\r\n" + CT.Current.PhoneInitial;
