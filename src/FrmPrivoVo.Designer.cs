@@ -46,8 +46,8 @@ namespace Obsalin
 
             MnActions = new UIContextMenuStrip(components);
             MnClearCache = new ToolStripMenuItem("Backup results and clear browsing data");
-            MnTest = new ToolStripMenuItem("Options");
-            MnActions.Items.AddRange(new ToolStripItem[] { MnClearCache, MnTest });
+            MnOptions = new ToolStripMenuItem("Options");
+            MnActions.Items.AddRange(new ToolStripItem[] { MnClearCache, MnOptions });
             TimerWaiting = new Timer(components);
 
             BtnProses.Click += BtnProses_Click;
@@ -59,7 +59,7 @@ namespace Obsalin
             BtnOtherOptions.Click += BtnOtherOptions_Click;
             MnClearCache.Click += MnClearCache_Click;
             MnClearCache.Click += ResetConnection;
-            MnTest.Click += MnTest_Click;
+            MnOptions.Click += MnOptions_Click;
             Category.SelectedIndexChanged += Category_SelectedIndexChanged;
             LimitResults.KeyDown += LimitResults_KeyDown;
             LimitResults.TextChanged += LimitResults_TextChanged;

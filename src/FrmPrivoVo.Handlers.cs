@@ -48,17 +48,17 @@ public partial class FrmPrivoVo : FrmWithCallBack
             }
         }
     }
-    private async void MnTest_Click(object sender, System.EventArgs e)
+    private async void MnOptions_Click(object sender, System.EventArgs e)
     {
-        string urlToGo = Session.Cfg.FilterUrls;
+        string oldFilterUrls = Session.Cfg.FilterUrls;
         var frm = new FrmPrivoVoSetting(Session);
         frm.Render();
         frm.ShowDialog();
         if (frm.IsOK)
         {
             SaveSession(true);
-            var newUrl = Session.Cfg.FilterUrls;
-            if (urlToGo != newUrl)
+            var newFilterUrls = Session.Cfg.FilterUrls;
+            if (oldFilterUrls != newFilterUrls)
             {
                 Driver?.DisposeAsync();
                 Browser?.DisposeBrowser();

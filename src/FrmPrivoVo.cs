@@ -81,7 +81,7 @@ namespace Obsalin
         private Sunny.UI.UISymbolButton BtnRefreshList;
         private Sunny.UI.UIContextMenuStrip MnActions;
         private System.Windows.Forms.ToolStripMenuItem MnClearCache;
-        private System.Windows.Forms.ToolStripMenuItem MnTest;
+        private System.Windows.Forms.ToolStripMenuItem MnOptions;
 
         #endregion
 
@@ -129,7 +129,7 @@ namespace Obsalin
             button.ShowLoading();
             try
             {
-                using var form = new FrmList(true) { Category = Session.TargetLimit == 10 ? DS.Web : Category.Text };
+                using var form = new FrmList(true) { Category = Session.TargetLimit == (int)RecordLimit._RL10 ? DS.Web : Category.Text };
                 if (form.ShowDialog(this) == DialogResult.OK)
                 {
                     if (form.TargetId is int id && id > 0)
@@ -246,11 +246,11 @@ namespace Obsalin
                         if (dx.ShowDialog(patch, val) == DialogResult.OK)
                         {
                             AddLog("开始导出你的Data", "Proses", true);
-                            string folder = Module1.FullPath(
+                            string backupFile = Module1.FullPath(
                                 Result.Session.PathSessionResults, "Backup.xlsx");
                             await Task.Run(async () =>
-                                await dx.ExportFileXlsx(folder));
-                            AddLog($"文件已经导出到:{folder}", "Proses", true);
+                                await dx.ExportFileXlsx(backupFile));
+                            AddLog($"文件已经导出到:{backupFile}", "Proses", true);
                             if (dx.IsStop) Stop();
                         }
                     }
@@ -266,10 +266,10 @@ namespace Obsalin
                 Session.ModelId = 0;
             }
 
-            IDictionary<string, object> name = CT.SetFilter(
+            IDictionary<string, object> filter = CT.SetFilter(
                 Session.TargetLimit is int lim && lim > -4 ? lim : 1000000,
                 Session.Category, Session.BrandId, Session.ModelId);
-            Session.FilterData = name;
+            Session.FilterData = filter;
             await ApplyAfterDataChange();
         }
 
@@ -424,11 +424,11 @@ namespace Obsalin
             Session.IsProcessing = true;
             Session.LastOpenings = DateTime.Now;
             var opened = Session.LastOpenings;
-            var stime = 20;
-            var cd = (int)(DateTime.Now - Session.LastOpenings).TotalSeconds;
-            if (cd < stime)
+            var pause = 20;
+            var elapsed = (int)(DateTime.Now - Session.LastOpenings).TotalSeconds;
+            if (elapsed < pause)
             {
-                var wait = stime - cd;
+                var wait = pause - elapsed;
                 await Task.Delay(wait * 1000);
             }
             if (!Session.IsProcessing || Session.LastOpenings != opened) return;
@@ -509,14 +509,14 @@ namespace Obsalin
             }
             try
             {
-                await waitForSet();
+                await fillCategories();
                 await CarlistApp.Tools.PopulateTreeViewAsync(SaveToList, this.Session.Account.CompanyId, (short)BaseConfig<CT>.Current.TreeViewFlagsTermsWeb);
             }
             catch (Exception ex)
             {
                 AddLog($"SetDataList: {ex.Message}", Module1.SERT("뇯뇘뇘뇅뇘", 903917994), true);
             }
-            async Task waitForSet()
+            async Task fillCategories()
             {
                 if (Session.LstComboItem is List<ComboBoxItem> arr && arr.Count > 0)
                 {
