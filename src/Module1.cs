@@ -15,43 +15,42 @@ internal partial class Module1
 		{
 			return null;
 		}
-		var x = new StringBuilder();
-		string source = text;
-		for (int index = 0; index < source.Length; index++)
+		var builder = new StringBuilder();
+		for (int index = 0; index < text.Length; index++)
 		{
-			char current = source[index];
+			char current = text[index];
 			// The XOR result is cast to char, so only the low 16 bits of key affect the output.
-			x.Append((char) (current ^ key));
+			builder.Append((char) (current ^ key));
 		}
-		return x.ToString();
+		return builder.ToString();
 	}
 	public static string XorWithKey(string text, string key)
 	{
-		var e = new StringBuilder();
+		var builder = new StringBuilder();
 		for (int n = 0; n < text.Length; n++)
 		{
-			char qf = text[n];
+			char current = text[n];
 			// Key characters repeat by position: with a three-character key, text index 4 uses
 			// key[1].
-			int x = n % key.Length;
-			uint @as = key[x];
-			char cf = (char) (qf ^ @as);
-			e.Append(cf);
+			int keyIndex = n % key.Length;
+			uint keyChar = key[keyIndex];
+			char xored = (char) (current ^ keyChar);
+			builder.Append(xored);
 		}
-		return e.ToString();
+		return builder.ToString();
 	}
 
 	public static string XorWithKeyAlt(string text, string key)
 	{
-		var e = new StringBuilder();
+		var builder = new StringBuilder();
 		for (int n = 0; n < text.Length; n++)
 		{
-			char qf = text[n];
-			int x = n % key.Length;
-			uint @as = key[x];
-			char cf = (char) (qf ^ @as);
-			e.Append(cf);
+			char current = text[n];
+			int keyIndex = n % key.Length;
+			uint keyChar = key[keyIndex];
+			char xored = (char) (current ^ keyChar);
+			builder.Append(xored);
 		}
-		return e.ToString();
+		return builder.ToString();
 	}
 }
